@@ -88,7 +88,7 @@ namespace Obsalin
                             Module1.SERT("그그그", 1908624681),
                             Module1.SERT("졵졒졚졓", 846317628),
                             true);
-                        StopScrape();
+                        StopProses();
                         return;
                     }
 
@@ -100,7 +100,7 @@ namespace Obsalin
                             Module1.SERT("졵졒졚졓", 1004100668),
                             Module1.SERT("둻둜둔둝", 1914352690),
                             true);
-                        StopScrape();
+                        StopProses();
                     }
 
 

@@ -110,6 +110,29 @@ namespace Obsalin
             FilterUrls.Text = cfg.FilterUrls;
         }
 
+        /// <summary>Reads the fields that no handler keeps back into cfg; an interval that is not a whole number keeps its value.</summary>
+        public void GetCfg(AppSettings cfg)
+        {
+            cfg.Username = Username.Text;
+            cfg.Password = string.IsNullOrEmpty(Password.Text) ? "" : Password.Text.EncryptRSA("im.openide@gmail.com");
+
+            cfg.IntervalListMin = ToInt(IntervalListMin, cfg.IntervalListMin);
+            cfg.IntervalListMax = ToInt(IntervalListMax, cfg.IntervalListMax);
+
+            cfg.IntervalNextPageMin = ToInt(IntervalNextPageMin, cfg.IntervalNextPageMin);
+            cfg.IntervalNextPageMax = ToInt(IntervalNextPageMax, cfg.IntervalNextPageMax);
+
+            cfg.IntervalDetailMin = ToInt(IntervalDetailMin, cfg.IntervalDetailMin);
+            cfg.IntervalDetailMax = ToInt(IntervalDetailMax, cfg.IntervalDetailMax);
+
+            cfg.FilterUrls = FilterUrls.Text;
+        }
+
+        static int ToInt(UITextBox field, int value)
+        {
+            return int.TryParse(field.Text, out var number) ? number : value;
+        }
+
         public void TranslateForm()
         {
             var lang = BaseConfig<CT>.Current;
