@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using AngleSharp.Dom;
 using ClosedXML.Excel;
 using AngleSharp;
 using AngleSharp.Html.Parser;
