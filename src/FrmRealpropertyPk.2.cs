@@ -101,6 +101,7 @@ namespace Obsalin
                             Module1.SERT("둻둜둔둝", 1914352690),
                             true);
                         StopProses();
+                        return;
                     }
 
 
@@ -115,6 +116,7 @@ namespace Obsalin
                         await val.EvaluateFunctionAsync(Module1.SERT("() => console.log(this)", 1745624161));
 
                         step = 5;
+                        item = new DataList();
                         var p = await val.XPathAsync(xpathName);
                         if (p.Length > 0)
                         {

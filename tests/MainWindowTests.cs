@@ -77,6 +77,20 @@ namespace Obsalin.Tests
         }
 
         [Fact]
+        public void StartOnAListWithoutItemsStopsThere()
+        {
+            Settings.Default["UrlUtama"] = Ui.Page("list.html", "<그></그>");
+            var session = new AppSession("realpropertypk", "Realproperty.pk", new AppSettings());
+            var form = Ui.Open(session);
+
+            Ui.Get<Button>(form, "BtnProses").PerformClick();
+            Ui.Pump(() => !session.IsProcessing && session.Logs.Any());
+
+            Assert.DoesNotContain(session.Logs, l => l.Message == BaseConfig<CT>.Current.LimitResults);
+            Assert.Equal(BaseConfig<CT>.Current.Start, Ui.Get<Button>(form, "BtnProses").Text);
+        }
+
+        [Fact]
         public void ABlockedAddressGivesNoPhone()
         {
             var session = Resuming(Ui.Page("blocked-ad.html", "<html><body><a href='tel:03001234567'>call</a></body></html>"));
