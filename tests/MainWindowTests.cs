@@ -60,34 +60,22 @@ namespace Obsalin.Tests
             Assert.Equal(new[] { "id0", "id2" }, file.Results.Select(l => l.ExtId));
         }
 
-        [Fact]
-        public void StartOnAListWithoutPagingEndsIdle()
+        [Theory]
+        [InlineData("<그><그그><그그그>item</그그그></그그></그>", true)]
+        [InlineData("<그></그>", false)]
+        public void StartOnAListWithoutPagingEndsIdle(string list, bool readsThePaging)
         {
-            Settings.Default["UrlUtama"] = Ui.Page("list.html", "<그><그그><그그그>item</그그그></그그></그>");
+            Settings.Default["UrlUtama"] = Ui.Page("list.html", list);
             var session = new AppSession("realpropertypk", "Realproperty.pk", new AppSettings());
             var form = Ui.Open(session);
 
             Ui.Get<Button>(form, "BtnProses").PerformClick();
             Ui.Pump(() => !session.IsProcessing && session.Logs.Any());
 
-            Assert.Contains(session.Logs, l => l.Message == BaseConfig<CT>.Current.LimitResults);
+            Assert.Equal(readsThePaging, session.Logs.Any(l => l.Message == BaseConfig<CT>.Current.LimitResults));
             Assert.Equal(BaseConfig<CT>.Current.Start, Ui.Get<Button>(form, "BtnProses").Text);
             Assert.True(Ui.Get<Control>(form, "Category").Enabled);
             Assert.Empty(session.Targets);
-        }
-
-        [Fact]
-        public void StartOnAListWithoutItemsStopsThere()
-        {
-            Settings.Default["UrlUtama"] = Ui.Page("list.html", "<그></그>");
-            var session = new AppSession("realpropertypk", "Realproperty.pk", new AppSettings());
-            var form = Ui.Open(session);
-
-            Ui.Get<Button>(form, "BtnProses").PerformClick();
-            Ui.Pump(() => !session.IsProcessing && session.Logs.Any());
-
-            Assert.DoesNotContain(session.Logs, l => l.Message == BaseConfig<CT>.Current.LimitResults);
-            Assert.Equal(BaseConfig<CT>.Current.Start, Ui.Get<Button>(form, "BtnProses").Text);
         }
 
         [Fact]
