@@ -27,17 +27,17 @@ namespace Obsalin
             LblInterval = new UILabel();
             LblIntervalList = new UILabel();
             IntervalListMin = new UITextBox();
-            uiLabel11 = new UILabel { Text = "-" };
+            LblDash1 = new UILabel { Text = "-" };
             IntervalListMax = new UITextBox();
             LblSecond1 = new UILabel();
             LblIntervalNextPage = new UILabel();
             IntervalNextPageMin = new UITextBox();
-            uiLabel7 = new UILabel { Text = "-" };
+            LblDash2 = new UILabel { Text = "-" };
             IntervalNextPageMax = new UITextBox();
             LblSecond2 = new UILabel();
             LblIntervalDetail = new UILabel();
             IntervalDetailMin = new UITextBox();
-            uiLabel1 = new UILabel { Text = "-" };
+            LblDash3 = new UILabel { Text = "-" };
             IntervalDetailMax = new UITextBox();
             LblSecond3 = new UILabel();
             BtnReset = new UISymbolButton();
@@ -58,9 +58,9 @@ namespace Obsalin
             At(LblFilterPhoneInitial, 20, 195, 140); At(FilterPhoneInitial, 170, 195, 200);
             At(FilterPhoneInitialInfo, 170, 222, 330);
             At(LblInterval, 10, 255, 150);
-            At(LblIntervalList, 20, 285, 140); At(IntervalListMin, 170, 285, 50); At(uiLabel11, 225, 285, 15); At(IntervalListMax, 245, 285, 50); At(LblSecond1, 300, 285, 80);
-            At(LblIntervalNextPage, 20, 315, 140); At(IntervalNextPageMin, 170, 315, 50); At(uiLabel7, 225, 315, 15); At(IntervalNextPageMax, 245, 315, 50); At(LblSecond2, 300, 315, 80);
-            At(LblIntervalDetail, 20, 345, 140); At(IntervalDetailMin, 170, 345, 50); At(uiLabel1, 225, 345, 15); At(IntervalDetailMax, 245, 345, 50); At(LblSecond3, 300, 345, 80);
+            At(LblIntervalList, 20, 285, 140); At(IntervalListMin, 170, 285, 50); At(LblDash1, 225, 285, 15); At(IntervalListMax, 245, 285, 50); At(LblSecond1, 300, 285, 80);
+            At(LblIntervalNextPage, 20, 315, 140); At(IntervalNextPageMin, 170, 315, 50); At(LblDash2, 225, 315, 15); At(IntervalNextPageMax, 245, 315, 50); At(LblSecond2, 300, 315, 80);
+            At(LblIntervalDetail, 20, 345, 140); At(IntervalDetailMin, 170, 345, 50); At(LblDash3, 225, 345, 15); At(IntervalDetailMax, 245, 345, 50); At(LblSecond3, 300, 345, 80);
             At(BtnReset, 170, 380, 150);
             TabFilters.Controls.Add(FilterUrls);
             TabFilters.Controls.Add(LblFilterUrls);
@@ -68,7 +68,7 @@ namespace Obsalin
             Controls.Add(Tab1);
             Tab1.BringToFront();
 
-            Load += FrmZooplaCoUkSetting_Load;
+            Load += FrmRealpropertyPkSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;
