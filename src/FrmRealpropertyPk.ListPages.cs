@@ -117,16 +117,16 @@ namespace Obsalin
 
                         step = 5;
                         item = new DataList();
-                        var p = await val.XPathAsync(xpathName);
-                        if (p.Length > 0)
+                        var nameElements = await val.XPathAsync(xpathName);
+                        if (nameElements.Length > 0)
                         {
-                            item.Name = await p[0].GetAttributeAsync(Module1.SERT("그그그그그", 222051579));
+                            item.Name = await nameElements[0].GetAttributeAsync(Module1.SERT("그그그그그", 222051579));
                         }
 
-                        var A = await val.XPathAsync(xpathUrl);
-                        if (A.Length > 0)
+                        var urlElements = await val.XPathAsync(xpathUrl);
+                        if (urlElements.Length > 0)
                         {
-                            item.Url = await A[0].GetAttributeAsync(Module1.SERT("⤳⤩⤾⤽", 1972316507));
+                            item.Url = await urlElements[0].GetAttributeAsync(Module1.SERT("⤳⤩⤾⤽", 1972316507));
                         }
 
 
@@ -146,8 +146,8 @@ namespace Obsalin
 
 
                         step = 8;
-                        int isExists = Session.Targets.Where(c => c.ExtId == extId).Count();
-                        if (isExists == 0)
+                        int existingCount = Session.Targets.Where(c => c.ExtId == extId).Count();
+                        if (existingCount == 0)
                         {
                             if (item.Url.StartsWith(Module1.SERT("ꏁ", 1359717358)))
                             {
@@ -179,8 +179,8 @@ namespace Obsalin
 
 
                     step = 10;
-                    var ar = await WebView2Helper.FindElementsSafe(Driver, xpathPaging, true);
-                    if (ar.Length == 0)
+                    var pagingElements = await WebView2Helper.FindElementsSafe(Driver, xpathPaging, true);
+                    if (pagingElements.Length == 0)
                     {
                         AddLog(
                             BaseConfig<CT>.Current.LimitResults,
@@ -197,7 +197,7 @@ namespace Obsalin
                     }
 
                     step = 12;
-                    var currentPageElements = await ar[0].XPathAsync(xpathCurrentPage);
+                    var currentPageElements = await pagingElements[0].XPathAsync(xpathCurrentPage);
                     if (currentPageElements.Length <= 0)
                     {
                         break;
@@ -209,8 +209,7 @@ namespace Obsalin
                         currentPageElements[0]);
 
                     step = 14;
-                    int Total = int.Parse(nextPage) + 1;
-                    nextPage = Total.ToString();
+                    nextPage = (int.Parse(nextPage) + 1).ToString();
 
                     if (IsDevelopment)
                     {
@@ -235,7 +234,7 @@ namespace Obsalin
 
 
                     step = 15;
-                    var nextPageElements = await ar[0].XPathAsync(xpathNextPage);
+                    var nextPageElements = await pagingElements[0].XPathAsync(xpathNextPage);
 
                     if (nextPageElements.Length > 0)
                     {
@@ -243,11 +242,11 @@ namespace Obsalin
 
                         await nextPageElements[0].EvaluateFunctionAsync(Module1.SERT("() => console.log(this)", 1902093181));
 
-                        var inter = new RandomGenerator().RandomNumber(
+                        var interval = new RandomGenerator().RandomNumber(
                             Session.Cfg.IntervalNextPageMin,
                             Session.Cfg.IntervalNextPageMax);
 
-                        await Task.Delay(inter * 1000);
+                        await Task.Delay(interval * 1000);
 
                         await nextPageElements[0].EvaluateFunctionAsync(Module1.SERT("() => console.log(this)", 1601454175));
 
