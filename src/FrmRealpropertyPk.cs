@@ -141,7 +141,7 @@ namespace Obsalin
         private void PrepareLoad()
         {
             BtnContinue.Visible = false;
-            if (Session.LastProcess == "realpropertypk")
+            if (Session.LastProcess == ToolCode)
             {
                 SetProcessing();
                 GetDetail();
